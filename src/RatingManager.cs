@@ -29,11 +29,11 @@ public class RatingManager : MonoBehaviour
             // sides must use the same culture format.
             DateTime cachedDate = System.Convert.ToDateTime(PlayerPrefs.GetString("oldDateTime"));
             DateTime newDate = DateTime.Now;
-            TimeSpan account = newDate - cachedDate;
+            TimeSpan elapsed = newDate - cachedDate;
 
             // The popup only appears in build scene 1, and only when at least 5 minutes have
             // passed since the last stored time.
-            if (SceneManager.GetActiveScene().buildIndex == 1 && account.TotalMinutes >= 5)
+            if (SceneManager.GetActiveScene().buildIndex == 1 && elapsed.TotalMinutes >= 5)
             {
                 // Needs an active object named PopupCanvas that has a PopUpManager on it, or this
                 // throws.
