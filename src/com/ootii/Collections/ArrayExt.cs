@@ -49,20 +49,20 @@ namespace com.ootii.Collections
             if (lSourceLength == 0) return null;
             if (rIndex < 0 || rIndex >= lSourceLength) return null;
 
-            int lDestIndex = 0;
+            int lSourceIndex = 0;
             int lTargetIndex = 0;
-            var rTarget = new T[lSourceLength - 1];
+            var lTarget = new T[lSourceLength - 1];
 
-            for (; lDestIndex < lSourceLength; lDestIndex++)
+            for (; lSourceIndex < lSourceLength; lSourceIndex++)
             {
-                if (lDestIndex != rIndex)
+                if (lSourceIndex != rIndex)
                 {
-                    rTarget[lTargetIndex] = rSource[lDestIndex];
+                    lTarget[lTargetIndex] = rSource[lSourceIndex];
                     lTargetIndex++;
                 }
             }
 
-            return rTarget;
+            return lTarget;
         }
 
         /// <summary>
