@@ -69,7 +69,7 @@ public static class Scenes
         // Levels 1 to 30; no button reads level 31.
         menu.levelObjects = new GameObject[30];
         menu.levelLocks = new GameObject[30];
-        for (int i = 0; i < 30; i++)
+        for (int i = 0; i < menu.levelLocks.Length; i++)
         {
             menu.levelObjects[i] = Make("Level" + (i + 1), menu.selectLevel);
             Make("Text", menu.levelObjects[i], false);
