@@ -121,8 +121,8 @@ namespace UnityEngine
         // Degrees about the local axes: Z, then X, then Y, as the engine applies them.
         public void Rotate(float x, float y, float z)
         {
-            const float radians = (float)(System.Math.PI / 180);
-            rotation *= System.Numerics.Quaternion.CreateFromYawPitchRoll(y * radians, x * radians, z * radians);
+            const float radiansPerDegree = (float)(System.Math.PI / 180);
+            rotation *= System.Numerics.Quaternion.CreateFromYawPitchRoll(y * radiansPerDegree, x * radiansPerDegree, z * radiansPerDegree);
         }
 
         public void Rotate(Vector3 eulers) => Rotate(eulers.x, eulers.y, eulers.z);
